@@ -5,19 +5,19 @@ namespace CommonTypesParms
 {
     /// <summary>
     /// Sequential layout keeps the field order identical to the native structure that
-    /// GlobalMemoryStatus fills.
+    /// GlobalMemoryStatus fills. Its six figures are SIZE_T, so they are pointer-sized.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct MEMORYSTATUS
     {
         public int dwLength; //sizeof(MEMORYSTATUS)
         public int dwMemoryLoad; //load on memory mgr as a percentage 0->100
-        public uint dwTotalPhys;
-        public uint dwAvailPhys;
-        public uint dwTotalPageFile;
-        public uint dwAvailPageFile;
-        public uint dwTotalVirtual;
-        public uint dwAvailVirtual;
+        public UIntPtr dwTotalPhys;
+        public UIntPtr dwAvailPhys;
+        public UIntPtr dwTotalPageFile;
+        public UIntPtr dwAvailPageFile;
+        public UIntPtr dwTotalVirtual;
+        public UIntPtr dwAvailVirtual;
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 /* Stand-in for Windows' kernel32 under Mono: only the three functions CommonTypesParms calls,
    answered from this machine's monotonic clock and sysinfo. Built by stubs.targets. */
+#include <stddef.h>
 #include <stdint.h>
 #include <time.h>
 #include <sys/sysinfo.h>
@@ -19,22 +20,17 @@ int QueryPerformanceCounter(int64_t *lpPerformanceCount)
     return 1;
 }
 
-/* The MEMORYSTATUS layout of src/Memory.cs. */
+/* Windows' MEMORYSTATUS layout: the six figures are SIZE_T, pointer-sized. */
 typedef struct {
     int32_t dwLength;
     int32_t dwMemoryLoad;
-    uint32_t dwTotalPhys;
-    uint32_t dwAvailPhys;
-    uint32_t dwTotalPageFile;
-    uint32_t dwAvailPageFile;
-    uint32_t dwTotalVirtual;
-    uint32_t dwAvailVirtual;
+    size_t dwTotalPhys;
+    size_t dwAvailPhys;
+    size_t dwTotalPageFile;
+    size_t dwAvailPageFile;
+    size_t dwTotalVirtual;
+    size_t dwAvailVirtual;
 } MEMORYSTATUS;
-
-static uint32_t capped(uint64_t bytes)
-{
-    return bytes > UINT32_MAX ? UINT32_MAX : (uint32_t)bytes;
-}
 
 void GlobalMemoryStatus(MEMORYSTATUS *lpBuffer)
 {
@@ -47,11 +43,11 @@ void GlobalMemoryStatus(MEMORYSTATUS *lpBuffer)
 
     lpBuffer->dwLength = sizeof(MEMORYSTATUS);
     lpBuffer->dwMemoryLoad = (int32_t)((totalPhys - availPhys) * 100 / totalPhys);
-    lpBuffer->dwTotalPhys = capped(totalPhys);
-    lpBuffer->dwAvailPhys = capped(availPhys);
-    lpBuffer->dwTotalPageFile = capped(totalCommit);
-    lpBuffer->dwAvailPageFile = capped(availCommit);
+    lpBuffer->dwTotalPhys = totalPhys;
+    lpBuffer->dwAvailPhys = availPhys;
+    lpBuffer->dwTotalPageFile = totalCommit;
+    lpBuffer->dwAvailPageFile = availCommit;
     /* Linux has no separate figure for the address space, so RAM and swap stand in. */
-    lpBuffer->dwTotalVirtual = capped(totalCommit);
-    lpBuffer->dwAvailVirtual = capped(availCommit);
+    lpBuffer->dwTotalVirtual = totalCommit;
+    lpBuffer->dwAvailVirtual = availCommit;
 }

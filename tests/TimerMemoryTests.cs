@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using CommonTypesParms;
 using Xunit;
@@ -44,6 +45,16 @@ namespace CommonTypesParms.Tests
             Memory.ForceGarbageCollection();
 
             Assert.False(weak.IsAlive);
+        }
+
+        [Fact]
+        public void GlobalMemoryStatusFillsTheWholeStructAndNoMore()
+        {
+            MEMORYSTATUS status = new MEMORYSTATUS();
+
+            Memory.GlobalMemoryStatus(ref status);
+
+            Assert.Equal(Marshal.SizeOf(typeof(MEMORYSTATUS)), status.dwLength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
