@@ -180,9 +180,6 @@ namespace CommonTypesParms {
         // Declare global variables that we'll need.
         private long Frequency;
         private long StartTime;
-        private long delayTime;
-        private long curTime;
-        private long EndTime;
         public ManualResetEvent tev;
 
         /// <summary>
@@ -203,15 +200,16 @@ namespace CommonTypesParms {
         public bool StartTimer(long delay)
         {
             // Start the timer using the specified delay.
-            delayTime = delay;
-            Thread t = new Thread(new ThreadStart(timerproc));
+            Thread t = new Thread(new ThreadStart(delegate { timerproc(delay); }));
             t.Start();
             return true;		// Can't check windows errors on threads at this point.
         }
 
-        private void timerproc()
+        private void timerproc(long delayTime)
         {
             bool performFallback = false;
+            // Locals, so a running delay leaves the stopwatch's StartTime and other delays alone.
+            long StartTime, curTime, EndTime;
             if (Frequency != 0 && QueryPerformanceCounter(out StartTime))
             {
                 //take off roughly 3 miliseconds to allow for thread time slice latency
