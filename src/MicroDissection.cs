@@ -46,8 +46,8 @@ namespace CommonTypesParms {
         /// Stays -1 until the item is given a position in slide loading order.
         /// </summary>
         public int   SlideIndex       = -1;	// Sequential in loading order.
-        public float boundX           = 0;	// Bounding rectangle top    
-        public float boundY           = 0;	// Bounding rectangle left   
+        public float boundX           = 0;	// Bounding rectangle left   
+        public float boundY           = 0;	// Bounding rectangle top    
         public float boundW           = 0;	// Bounding rectangle width  
         public float boundH           = 0;	// Bounding rectangle height
         public float CutArea          = 0;	// Number of square microns cut already
